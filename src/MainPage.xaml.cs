@@ -62,7 +62,7 @@ namespace SilverlightApplication13
             // operator, so every chart filter sharing both is removed.
             foreach (ChartFilterDescriptor chartFilter in RadChart1.FilterDescriptors)
             {
-                foreach (FilterDescriptor member in e.Removed)
+                foreach (FilterDescriptor member in e.Removed.OfType<FilterDescriptor>())
                 {
                     if (chartFilter.Value.Equals(member.Value) && chartFilter.Member.Equals(member.Member))
                         filtersToRemove.Enqueue(chartFilter);
